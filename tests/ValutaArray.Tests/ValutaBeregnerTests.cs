@@ -43,11 +43,11 @@ namespace ValutaArray.Tests
 			string tekst = Udskrift(() => typeof(ValutaBeregner).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }));
 			string[] linjer = tekst.Split(Environment.NewLine);
 
-			Assert.Equal(2, linjer.Count(l => l == "navn:Amerika iso:USD kurs:609.2"));
-			Assert.Equal(2, linjer.Count(l => l == "navn:Australien iso:AUD kurs:426.52"));
-			Assert.Equal(2, linjer.Count(l => l == "navn:Canada iso:CAD kurs:469.18"));
+			string[] kurser = { "navn:Amerika iso:USD kurs:609.2", "navn:Australien iso:AUD kurs:426.52", "navn:Canada iso:CAD kurs:469.18" };
+			foreach (string kurs in kurser)
+				Assert.Equal(2, linjer.Count(l => l == kurs));
 			int fejl = Array.IndexOf(linjer, "Fejl:ValutaArray.FejlKursException: Kurs ikke gyldig: -607.08");
-			Assert.InRange(fejl, 3, Array.LastIndexOf(linjer, "navn:Australien iso:AUD kurs:426.52"));
+			Assert.InRange(fejl, 3, Array.LastIndexOf(linjer, kurser[1]));
 		}
 
 		[Fact]
