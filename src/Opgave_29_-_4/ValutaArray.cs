@@ -179,10 +179,8 @@ namespace ValutaArray
 			{
 				if(value <= 0)
 				{
-					Exception EnormtTal = new DivideByZeroException();
-				
 					// kast på fejl
-					throw new FejlKursException("Kurs ikke gyldig: " + value, EnormtTal);	
+					throw new FejlKursException("Kurs ikke gyldig: " + value, new DivideByZeroException());	
 				}
 				else
 					kurs = value;
