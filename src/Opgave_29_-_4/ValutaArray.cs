@@ -195,8 +195,8 @@ namespace ValutaArray
 		// sorter efter iso
 		public int CompareTo(Object obj)
 		{
-			Valutakurs valLeft =  (Valutakurs)obj;
-			return iso.CompareTo(valLeft.iso);
+			Valutakurs valRight =  (Valutakurs)obj;
+			return iso.CompareTo(valRight.iso);
 		}// CompareTo
 	}//Valutakurs
 }//namespace ValutaArray
